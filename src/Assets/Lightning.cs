@@ -40,7 +40,7 @@ public class Lightning : MonoBehaviour {
 			transform.LookAt(endPoint);
 		}
 		else if (rayCastEndPoint == true) {
-			endPoint.transform.localPosition = transform.TransformDirection(new Vector3(0, 0, noHitLightningDistance));
+			endPoint.position = transform.position + transform.TransformDirection(new Vector3(0, 0, noHitLightningDistance));
 		}
 
 		float dist = Vector3.Distance(transform.position, endPoint.position);
