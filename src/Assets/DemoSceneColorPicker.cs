@@ -24,6 +24,4 @@ public class DemoSceneColorPicker : MonoBehaviour {
 			lightningObject.lightningColor = originalColor;
 		}
 	}
-
-	public virtual void Main () {}
 }

@@ -19,6 +19,4 @@ public class Light_Flicker : MonoBehaviour {
 	public virtual void OneLightChange () {
 		this.light.range = Random.Range(min, max);
 	}
-
-	public virtual void Main () {}
 }

@@ -123,6 +123,4 @@ public class Lightning : MonoBehaviour {
 			firstPosSet = true;
 		}
 	}
-
-	public virtual void Main () {}
 }
