@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class DemoSceneColorPicker : MonoBehaviour {
 
 	public Lightning lightningObject;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Light_Flicker : MonoBehaviour {
 
 	public float time = 0.2f;

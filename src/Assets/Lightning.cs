@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Lightning : MonoBehaviour {
 
 	public int meshDetail = 5;
