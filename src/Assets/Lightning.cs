@@ -91,14 +91,12 @@ public class Lightning : MonoBehaviour {
 			lightningGlowObject.SetVertexCount(2);
 
 			if (!firstPosSet) {
-				float yRandomOffset = Random.value;
 				Vector2 textureOffset = renderer.material.mainTextureOffset;
-				textureOffset.x = yRandomOffset;
+				textureOffset.x = Random.value;
 				renderer.material.mainTextureOffset = textureOffset;
 			}
-			float mainTextureScale = dist / smoothness;
 			Vector2 textureScale = renderer.material.mainTextureScale;
-			textureScale.x = mainTextureScale;
+			textureScale.x = dist / smoothness;
 			renderer.material.mainTextureScale = textureScale;
 			d = dist / detail;
 		}
