@@ -23,7 +23,7 @@ public class Lightning : MonoBehaviour {
 	private bool firstPosSet = false;
 
 	public virtual void Start () {
-		endPoint.transform.parent = null;
+		endPoint.parent = null;
 
 		if (oneShot == true) startDestroy = true;
 	}
