@@ -24,7 +24,7 @@ public class JobTests : DemoScene {
 		lightning.rayCastEndPoint = true;
 		Run();
 		Assert.Equal(new Vector3(0, 0, 49.5f), lightning.endPoint.position);
-		lightning.transform.position = new(5, 0, 0);
+		lightning.transform.position = new Vector3(5, 0, 0);
 		lightning.transform.forward = new Vector3(0, 0, -1);
 		lightning.Update();
 		Assert.Equal(new Vector3(5, 0, -200), lightning.endPoint.position);
